@@ -63,7 +63,7 @@ namespace Nano3CommandPanel.Tests
         [Theory]
         [InlineData(true, CommandRequestStateEnum.EDisableCommand, CommandRequestStateEnum.EDisableCommand, false, false)]
         [InlineData(true, CommandRequestStateEnum.EEnableCommand, CommandRequestStateEnum.ENoAction, true, false)]
-        [InlineData(true, CommandRequestStateEnum.ETemporarilyDisableCommand, CommandRequestStateEnum.ENoAction, true, true)]
+        [InlineData(true, CommandRequestStateEnum.ETemporarilyDisableCommand, CommandRequestStateEnum.ETemporarilyDisableCommand, false, false)]
         [InlineData(false, CommandRequestStateEnum.EDisableCommand, CommandRequestStateEnum.EDisableCommand, true, false)]
         public void ForwardReverse_RequestAfterADisable(Boolean useCommandRequest, CommandRequestStateEnum request,
             CommandRequestStateEnum expectedState, Boolean expectedEnabled, Boolean expectedActive)

@@ -51,10 +51,10 @@ namespace Nano3CommandPanel.Commands.ForwardReverse
                         break;
 
                     case (Int32)CommandRequestStateEnum.ETemporarilyDisableCommand:
-                        // Temporarily disable reactivates both states and then resets the request
-                        // to ENoAction, the same way Enable does.
-                        RestorePreviousStates();
-                        CommandRequestState = (Int32)CommandRequestStateEnum.ENoAction;
+                        // Temporarily disable clears the internal enabled flag of both directions,
+                        // as Disable does, and leaves the states as they are.
+                        FirstStateInternalEnabled = false;
+                        SecondStateInternalEnabled = false;
                         break;
                 }
 
