@@ -6,6 +6,8 @@ using DeviceView.CommandPanel.Commands.Generic;
 using ParametersManager.Architecture;
 using DeviceView.CommandPanel.Commands.Stie.SingleReport;
 using GUILibraryInterfaces.Picture;
+using ParametersManager.Valorizations.Attributes;
+using ArchitectureLayer.Architecture;
 using Nano3CommandPanel.Properties;
 
 namespace Nano3CommandPanel.Commands.Fault
@@ -21,9 +23,9 @@ namespace Nano3CommandPanel.Commands.Fault
         /// displays would add the same keys to titlePictures again and throw.
         /// </summary>
         private Boolean titlePictureInitialized = false;
-        private Dictionary<String, System.Drawing.Image> titlePictures = new Dictionary<string, global::System.Drawing.Image>();
+        private Dictionary<String, Image> titlePictures = new Dictionary<String, Image>();
 
-        public FaultCommand(String commandId, ArchitectureLayer.Architecture.IKernel kernel)
+        public FaultCommand(String commandId, IKernel kernel)
             : base(commandId, kernel)
         {
         }
@@ -47,8 +49,7 @@ namespace Nano3CommandPanel.Commands.Fault
                 // through the parameters manager brick that has this fixed id.
                 ParametersManagerBrick parametersManagerBrick = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(_TitlePictureAttributeParametersManagerId);
                 // The "as" cast gives null if the element at this path is not an IAttribute.
-                ParametersManager.Valorizations.Attributes.IAttribute attribute = parametersManagerBrick.GetElement(_TitlePictureAttributeFullPath) as ParametersManager.Valorizations.Attributes.IAttribute;
-                TitlePictureAttribute = attribute;
+                TitlePictureAttribute = parametersManagerBrick.GetElement(_TitlePictureAttributeFullPath) as IAttribute;
 
                 titlePictureInitialized = true;
             }
