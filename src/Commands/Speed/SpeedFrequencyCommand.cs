@@ -21,8 +21,8 @@ namespace Nano3CommandPanel.Commands.Speed
         /// Raw value = displayed value times 10, and displayed value = raw value times 0.1, so the
         /// speed is kept in tenths.
         /// </summary>
-        protected static readonly decimal _DisplayedValueRatio = (decimal)0.1;
-        protected static readonly decimal _ValueRatio = (decimal)10;        
+        protected static readonly decimal _DisplayedValueRatio = 0.1m;
+        protected static readonly decimal _ValueRatio = 10m;
 
         public const string _SpeedFrequencyCommandDataId = "SpeedFrequencyCommand.Value";
 
@@ -98,8 +98,7 @@ namespace Nano3CommandPanel.Commands.Speed
             // A raw value of 125 becomes 12.5, and 120 becomes "12" because the "0.#" format
             // prints at most one decimal and no trailing zero.
             temp *= _DisplayedValueRatio;
-            String result = temp.ToString("0.#", CultureInfo.InvariantCulture);
-            return result;
+            return temp.ToString("0.#", CultureInfo.InvariantCulture);
         }
     }
 }
