@@ -45,8 +45,8 @@ namespace Nano3CommandPanel.Commands.Speed
         protected override bool StringValueIsValid(string textValue)
         {
             float value;
-            // Only invariant culture with a decimal point is accepted, so "12,5" fails while "
-            // 12.5 " passes; exponents and thousands separators are rejected.
+            // Only invariant culture with a decimal point is accepted, so "12,5" fails while
+            // " 12.5 " passes; exponents and thousands separators are rejected.
             bool isValueParsable = float.TryParse(textValue, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite |
                                 NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint,
                                 CultureInfo.InvariantCulture, out value);
